@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayerInfo : PlayerData {
+
+    public bool ready;
+    public GameObject gameobject;
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PlayerSlotData {
+
+    public Texture2D outfit;
+
+}
