@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     private static readonly Dictionary<string, InputDevice> s_pads = new();
-    // The lobby's spawn points: their children are shown.
+    // The lobby's spawn points, or the thrower's: their children are shown.
     private static GameObject[] s_spawns;
 
     static Program() => SceneManager.sceneLoaded += Build;
@@ -38,6 +38,7 @@ public static class Program
             for (float left = float.Parse(words[1]); left > 0.05f; left -= 0.1f) { MonoBehaviour.RunFrame(0.1f); }
         }
         else if (words[0] == "lobby") { SceneManager.LoadScene("Lobby"); }
+        else if (words[0] == "land") { Shown().FindAll(shown => shown.GetComponent<Rigidbody>() != null).ForEach(UnityEngine.Object.Destroy); }
         else
         {
             s_pads.TryAdd(words[0], new InputDevice());
@@ -50,6 +51,7 @@ public static class Program
 
     private static string Describe(GameObject shown)
     {
+        if (shown.GetComponent<Rigidbody>() is Rigidbody thrown) { return $"{shown.name} {thrown.velocity}"; }
         string Texture(string part) => shown.transform.Find(part).GetComponent<Renderer>().material.mainTexture.name;
         return Texture("face") + " " + Texture("body") + (shown.transform.Find("ready").gameObject.activeSelf ? " ready" : "");
     }
@@ -78,8 +80,14 @@ public static class Program
         }
         if (scene.name == "GameScene")
         {
-            // Empty until the thrower is placed in it.
-            s_spawns = new GameObject[0];
+            GameObject[] thrown = { Make("rock"), Make("egg") };
+            foreach (GameObject prefab in thrown) { prefab.AddComponent<Rigidbody>(); }
+            GameObject aim = Make("aim");
+            aim.transform.localPosition = new Vector3(0, 2, 8);
+            s_spawns = new[] { Make("spawn") };
+            // Turned 90 degrees about the up axis.
+            s_spawns[0].transform.rotation = new Quaternion(0, MathF.Sqrt(0.5f), 0, MathF.Sqrt(0.5f));
+            Add<NPCThrower>(thrown, s_spawns[0], aim);
         }
     }
 
